@@ -1,0 +1,26 @@
+#pragma warning disable 1591
+
+namespace WiFi
+{
+    public partial class cellular : Microsoft.Phone.Controls.PhoneApplicationPage
+    {
+        /// <summary>
+        /// Page behind the pinned cellular tile. The settings screen is shown from the constructor,
+        /// so it opens before this empty page is ever drawn.
+        /// </summary>
+        public cellular()
+        {
+            Microsoft.Phone.Tasks.ConnectionSettingsTask connectionSettingsTask = new Microsoft.Phone.Tasks.ConnectionSettingsTask();
+            connectionSettingsTask.ConnectionSettingsType = Microsoft.Phone.Tasks.ConnectionSettingsType.Cellular;
+            connectionSettingsTask.Show();
+            this.InitializeComponent();
+        }
+
+        protected override void OnNavigatedTo(System.Windows.Navigation.NavigationEventArgs e)
+        {
+            // Steps straight back so this blank page does not stay on the stack.
+            NavigationService.GoBack();
+            base.OnNavigatedTo(e);
+        }
+    }
+}
