@@ -115,7 +115,7 @@ namespace WindowsPhone
             }
             catch (Exception ex)
             {
-                var e = new System.Windows.ApplicationUnhandledExceptionEventArgs(ex, false);
+                var e = new System.Windows.ApplicationUnhandledExceptionEventArgs();
                 System.Windows.Application.Current?.OnUnhandledException(e);
                 if (!e.Handled)
                 {
