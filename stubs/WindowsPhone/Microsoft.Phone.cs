@@ -34,7 +34,7 @@ namespace Microsoft.Phone.Controls
         public bool Navigate(Uri source)
         {
             System.Reflection.Assembly assembly = System.Windows.Application.Current.GetType().Assembly;
-            System.IO.Stream xaml = assembly.GetManifestResourceStream(source.OriginalString.Split('?')[0].TrimStart('/'));
+            using System.IO.Stream xaml = assembly.GetManifestResourceStream(source.OriginalString.Split('?')[0].TrimStart('/'));
             if (xaml == null)
             {
                 var failed = new System.Windows.Navigation.NavigationFailedEventArgs(
@@ -46,10 +46,11 @@ namespace Microsoft.Phone.Controls
                 }
                 return false;
             }
-            string page = (string)XDocument.Load(xaml).Root.Attribute(XName.Get("Class", "http://schemas.microsoft.com/winfx/2006/xaml"));
-            stack.Add((PhoneApplicationPage)Activator.CreateInstance(assembly.GetType(page, true)));
-            stack.Last().NavigationService = new System.Windows.Navigation.NavigationService(this);
-            Show(stack.Last());
+            string name = (string)XDocument.Load(xaml).Root.Attribute(XName.Get("Class", "http://schemas.microsoft.com/winfx/2006/xaml"));
+            var page = (PhoneApplicationPage)Activator.CreateInstance(assembly.GetType(name, true));
+            page.NavigationService = new System.Windows.Navigation.NavigationService(this);
+            stack.Add(page);
+            Show(page);
             return true;
         }
 
