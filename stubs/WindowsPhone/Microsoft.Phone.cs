@@ -46,7 +46,7 @@ namespace Microsoft.Phone.Controls
                 }
                 return false;
             }
-            string name = (string)XDocument.Load(xaml).Root.Attribute(XName.Get("Class", "http://schemas.microsoft.com/winfx/2006/xaml"));
+            string name = (string)XDocument.Load(xaml).Root.Attribute(System.Windows.Application.Xaml + "Class");
             var page = (PhoneApplicationPage)Activator.CreateInstance(assembly.GetType(name, true));
             page.NavigationService = new System.Windows.Navigation.NavigationService(this);
             stack.Add(page);

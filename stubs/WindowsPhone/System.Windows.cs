@@ -43,7 +43,7 @@ namespace System.Windows
 
     public class Application
     {
-        private static readonly XNamespace Xaml = "http://schemas.microsoft.com/winfx/2006/xaml";
+        internal static readonly XNamespace Xaml = "http://schemas.microsoft.com/winfx/2006/xaml";
 
         public Application()
         {
