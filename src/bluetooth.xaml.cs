@@ -18,8 +18,12 @@ namespace WiFi
 
         protected override void OnNavigatedTo(System.Windows.Navigation.NavigationEventArgs e)
         {
-            // Steps straight back so this blank page does not stay on the stack.
-            NavigationService.GoBack();
+            // Steps straight back so this blank page does not stay on the stack; started from the tile,
+            // there is no page behind it to go back to.
+            if (NavigationService.CanGoBack)
+            {
+                NavigationService.GoBack();
+            }
             base.OnNavigatedTo(e);
         }
     }

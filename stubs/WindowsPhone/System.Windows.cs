@@ -236,6 +236,8 @@ namespace System.Windows.Navigation
             this.frame = frame;
         }
 
+        public bool CanGoBack => frame.CanGoBack;
+
         public void GoBack()
         {
             frame.GoBack();

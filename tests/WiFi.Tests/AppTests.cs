@@ -107,12 +107,15 @@ namespace WiFi.Tests
         [InlineData("/wifi.xaml?name=wifi", ConnectionSettingsType.WiFi)]
         [InlineData("/cellular.xaml?name=cell", ConnectionSettingsType.Cellular)]
         [InlineData("/airplane.xaml?name=airplane", ConnectionSettingsType.AirplaneMode)]
-        public void ATileStartedWithNothingBehindShowsItsScreenAndEnds(string link, ConnectionSettingsType type)
+        public void ATileStartedWithNothingBehindShowsItsScreenAndStaysUp(string link, ConnectionSettingsType type)
         {
             Handset.Launch(() => new App(), link);
 
             Assert.Equal(type, Handset.Settings);
-            Assert.StartsWith("InvalidOperationException left unhandled", Handset.Ended);
+            Assert.Null(Handset.Ended);
+            Handset.Back();
+            Handset.Back();
+            Assert.Equal("closed by the Back key", Handset.Ended);
         }
 
         [Fact]
